@@ -8,4 +8,9 @@ public class Constantes
 	public static string GetSceneToLoad() { return SCENE_TO_LOAD; }
 
 	public static int LEVEL_QUANTITY = 20;
+
+	/// <summary>
+	/// Level the share screen was opened from, set by ButtonCompartilhar and read by ButtonVoltar.
+	/// </summary>
+	public static int LEVEL_ACTUAL;
 }

@@ -107,8 +107,8 @@ public class HandlerPauseGame : MonoBehaviour
 			}
 			else
 			{
-				Audio.GetInstance().Play();
 				Preferences.GetInstance().SoundActivate = true;
+				Audio.GetInstance().Play();
 				Preferences.Save();
 			}
 		}

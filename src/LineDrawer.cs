@@ -190,7 +190,7 @@ public class LineDrawer : MonoBehaviour, MouseListener
 			if( hit.collider.gameObject.tag != "Pause")
 			{
 				isClicked = true;
-				initialPosition = hit.point;
+				initialPosition = endPosition = hit.point;
 				lineRenderer.SetPosition(0, hit.point);
 				lineRenderer.SetPosition(1, hit.point);
 			}
