@@ -83,6 +83,10 @@ public class SoundAndShareTests : Play
 		Click("BotaoPause");
 		Click("Menu");
 		Assert.Equal("Menus", Application.loadedLevelName);
+		Do("load Cenario7");
+		Shoot(Win);
+		Click("BotaoMenu");
+		Assert.Equal("Menus", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -29,7 +29,7 @@ namespace UnityEngine
 		public override bool Equals(object other) { return ReferenceEquals(this, other); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		/// <summary>Deferred to the end of the frame.</summary>
+		/// <summary>Deferred to the end of the frame; a component goes with its object here.</summary>
 		public static void Destroy(Object obj)
 		{
 			if (obj)

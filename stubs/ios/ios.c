@@ -21,10 +21,12 @@ static void print_args(int argc, const char **argv)
 {
 	for (int i = 0; i < argc; i++)
 		printf(" %s", argv[i]);
-	printf("\n");
 }
 
-/* CreateWebView's arguments are x, y, width, height and url; the others start with the handle. */
+/*
+ * CreateWebView's arguments are x, y, width, height and url; the others start with the handle.
+ * The line ends with what the call did to the view.
+ */
 const char *_SendMessage(int type, int argc, const char **argv)
 {
 	printf("ios: %s", type >= 0 && type < 15 ? names[type] : "unknown");
@@ -35,16 +37,18 @@ const char *_SendMessage(int type, int argc, const char **argv)
 	if (type == 0 && argc == 5 && next_handle < MAX_VIEWS) {
 		urls[next_handle] = strdup(argv[4]);
 		snprintf(reply, sizeof reply, "%d", next_handle++);
+		printf(" -> view %s", reply);
 	} else if (type >= 1 && type <= 3 && !live) {
-		printf("ios: no view %d\n", handle);
+		printf(" -> no view %d", handle);
 	} else if (type == 1 || type == 2) {
 		shown[handle] = type == 1;
-		printf("ios: view %d %s %s\n", handle, shown[handle] ? "shown" : "hidden", urls[handle]);
+		printf(" -> view %d %s: %s", handle, shown[handle] ? "shown" : "hidden", urls[handle]);
 	} else if (type == 3) {
-		printf("ios: view %d released\n", handle);
+		printf(" -> view %d released", handle);
 		free(urls[handle]);
 		urls[handle] = NULL;
 	}
+	printf("\n");
 	fflush(stdout);
 	return reply;
 }
@@ -53,5 +57,6 @@ void _QueryResultAt(const char *objName, const char *methodName, int type, int a
 {
 	printf("ios: QueryResultAt %s.%s %d", objName, methodName, type);
 	print_args(argc, argv);
+	printf("\n");
 	fflush(stdout);
 }
