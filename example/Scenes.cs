@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
-	public static readonly int[] PieceLevels = { 3, 6, 8, 11, 13, 16 };
+	private static readonly int[] PieceLevels = { 3, 6, 8, 11, 13, 16 };
 
 	public static void Build(string scene)
 	{

@@ -87,7 +87,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject;
-		public Collider collider;
 	}
 
 	public struct Ray
@@ -107,7 +106,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public float distance;
 	}
 
 	public static class Physics
@@ -131,7 +129,7 @@ namespace UnityEngine
 				if ((layerMask & (1 << c.gameObject.layer)) != 0 && c.Hit(ray, out t) && t <= distance)
 				{
 					distance = t;
-					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(t), distance = t };
+					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(t) };
 					found = true;
 				}
 			}
@@ -172,8 +170,8 @@ namespace UnityEngine
 				foreach (Collider c in blockers)
 					if (!body.touching.Contains(c))
 					{
-						own.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = c.gameObject, collider = c }, SendMessageOptions.DontRequireReceiver);
-						c.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = own.gameObject, collider = own }, SendMessageOptions.DontRequireReceiver);
+						own.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = c.gameObject }, SendMessageOptions.DontRequireReceiver);
+						c.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = own.gameObject }, SendMessageOptions.DontRequireReceiver);
 					}
 				body.touching = blockers;
 				List<Collider> inside = colliders.FindAll(c => c.gameObject != own.gameObject && c.isTrigger && own.Overlaps(to, c));
