@@ -13,7 +13,6 @@ static const char *names[] = { "CreateWebView", "PushView", "PopView", "ReleaseO
 	"OpenStore", "CloseStore", "OpenMusic", "OpenMusicStore", "ShowLoadingScreen", "HideLoadingScreen",
 	"PlayVideo", "PlayVideoFullscreen", "SendEmail", "GetUDID" };
 static char *urls[MAX_VIEWS];	/* the link of each live view, by handle */
-static int shown[MAX_VIEWS];
 static int next_handle = 1;
 static char reply[32];
 
@@ -41,8 +40,7 @@ const char *_SendMessage(int type, int argc, const char **argv)
 	} else if (type >= 1 && type <= 3 && !live) {
 		printf(" -> no view %d", handle);
 	} else if (type == 1 || type == 2) {
-		shown[handle] = type == 1;
-		printf(" -> view %d %s: %s", handle, shown[handle] ? "shown" : "hidden", urls[handle]);
+		printf(" -> view %d %s: %s", handle, type == 1 ? "shown" : "hidden", urls[handle]);
 	} else if (type == 3) {
 		printf(" -> view %d released", handle);
 		free(urls[handle]);
