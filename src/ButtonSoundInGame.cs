@@ -32,7 +32,7 @@ public class ButtonSoundInGame : MonoBehaviour
         {
             Preferences.GetInstance().SoundActivate = true;
             renderer.material = MaterialSoundEnabled;
-            Audio.GetInstance().Play();
+            Audio.GetInstance().PlayLoopGameplay();
             Preferences.Save();
         }
 	}

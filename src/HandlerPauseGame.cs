@@ -41,9 +41,8 @@ public class HandlerPauseGame : MonoBehaviour
             // inicio popup pause
             if (DirectionFlag == 1 || DirectionFlag == 2)
             {
-                // Only the first digit is matched, so a name containing 13 yields 1. A name with
-                // no digit makes int.Parse throw.
-                string getLevelName = System.Text.RegularExpressions.Regex.Match(SceneToLoad, @"\d").Value;
+                // The first number in the name is read; a name with no digit reads as 0.
+                string getLevelName = "0" + System.Text.RegularExpressions.Regex.Match(SceneToLoad, @"\d+").Value;
                 // The listed levels, for flags 1 and 2 only, get the scene name with "En"
                 // appended.
                 if (int.Parse(getLevelName) == 1 || int.Parse(getLevelName) == 3
@@ -108,7 +107,7 @@ public class HandlerPauseGame : MonoBehaviour
 			else
 			{
 				Preferences.GetInstance().SoundActivate = true;
-				Audio.GetInstance().Play();
+				Audio.GetInstance().PlayLoopGameplay();
 				Preferences.Save();
 			}
 		}

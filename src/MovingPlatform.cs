@@ -54,7 +54,7 @@ public class MovingPlatform : MonoBehaviour
 		
 		if(Mathf.Abs(SpeedY) > ZERO)
 		{
-			rigidbody.velocity = new Vector3(0, SpeedY, 0) * SinalY;
+			rigidbody.velocity = new Vector3(Mathf.Abs(SpeedX) > ZERO ? rigidbody.velocity.x : 0, SpeedY * SinalY, 0);
 			if(this.transform.position.y <= MinY)
 			{
 				SinalY = 1;

@@ -53,8 +53,8 @@ public class UIViewController : IDisposable
 	
 	private static IntPtr CreateHandleFromString(string ptr) 
 	{
-		// The native reply is read as a decimal Int32 address.
-		return new IntPtr( Int32.Parse(ptr) );
+		// The native reply is read as a decimal Int64 address, which also holds a 32-bit one.
+		return new IntPtr( Int64.Parse(ptr) );
 	}
 		
 	protected string SendMessage (MessageType type, params string[] args)

@@ -16,7 +16,8 @@ public class ViewControllerManager : MonoBehaviour {
 	{
 		Destroy();
 		webViewController = WebViewController.Create(posX, posY, width, height, link);
-		webViewController.Push();
+		if(webViewController != null)
+			webViewController.Push();
 	}
 	
 	void OnDestroy()

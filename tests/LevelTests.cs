@@ -198,5 +198,9 @@ public class LevelTests : Play
 		Assert.Equal(new Rect(0, 0, 480, 320), Camera.main.pixelRect);
 		Do("screen 1024 768", "load Cenario1");
 		Assert.Equal(new Rect(0, (768 - 1024 / 1.5f) / 2, 1024, 1024 / 1.5f), Camera.main.pixelRect);
+		Get<MovingPlatform>("Plataforma").SpeedY = 1;
+		Get<MovingPlatform>("Plataforma").MaxY = 9;
+		Do("wait 1");
+		Assert.Equal(new Vector3(1, 1, 0), Get<Rigidbody>("Plataforma").velocity);
 	}
 }

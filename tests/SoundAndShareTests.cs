@@ -48,8 +48,13 @@ public class SoundAndShareTests : Play
 		Assert.Equal("SomDesligado", Material("BotaoSom"));
 		Click("BotaoPause");
 		Click("SomPause");
-		Assert.True(Music.music.isPlaying);
+		Assert.True(Music.musicGameplay.isPlaying);
+		Assert.False(Music.music.isPlaying);
 		Assert.Contains("<SoundActivate>true", SavedPreferences());
+		Click("BotaoSom");
+		Click("BotaoSom");
+		Assert.True(Music.musicGameplay.isPlaying);
+		Assert.False(Music.music.isPlaying);
 		Printed();
 		Shoot(Win);
 		Assert.Contains("sound: play tiro\nsound: play acerto\n", Printed());
