@@ -7,7 +7,7 @@ public class ButtonCompartilhar : MonoBehaviour
 	
 	void Start () 
 	{
-		SceneController = GameObject.Find("SceneController") as GameObject;
+		SceneController = GameObject.Find("SceneController");
 		scenePropertiesScript = SceneController.GetComponent("SceneProperties") as SceneProperties;
 	}
 	

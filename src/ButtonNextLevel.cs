@@ -8,7 +8,7 @@ public class ButtonNextLevel : MonoBehaviour
 	
 	void Start () 
 	{
-		SceneController = GameObject.Find("SceneController") as GameObject;
+		SceneController = GameObject.Find("SceneController");
 		scenePropertiesScript = SceneController.GetComponent("SceneProperties") as SceneProperties;
 	}
 	

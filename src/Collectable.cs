@@ -10,7 +10,7 @@ public class Collectable : MonoBehaviour {
 		// Only projectiles collect the letter. It is destroyed so it cannot trigger twice.
 		if(other.tag == "Projectile")
 		{
-			SceneController = GameObject.Find ("SceneController") as GameObject;
+			SceneController = GameObject.Find ("SceneController");
 			scenePropertiesScript = SceneController.GetComponent ("SceneProperties") as SceneProperties;
 			scenePropertiesScript.GotLetter = true;
 			Destroy(this.gameObject);

@@ -1,4 +1,4 @@
-public class Enums : object 
+public class Enums
 {
 	public enum CannonStates { Actived, NewAvailable, Locked }
 	/// <summary>

@@ -11,7 +11,7 @@ public class GoToTela : MonoBehaviour
 	void Start () 
 	{
 		// Needs a child "Onda" under the main camera holding CameraMovement.
-		cameraMovement = (CameraMovement)Camera.mainCamera.transform.FindChild("Onda").GetComponent("CameraMovement");;
+		cameraMovement = (CameraMovement)Camera.mainCamera.transform.FindChild("Onda").GetComponent("CameraMovement");
 	}
 	
 	private void CustomMouseDown()

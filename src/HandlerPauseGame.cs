@@ -115,8 +115,7 @@ public class HandlerPauseGame : MonoBehaviour
         else if(DirectionFlag == 4)
         {
             // Reloads the current scene directly, without the Loading scene.
-            string levelName = Application.loadedLevelName;
-            Application.LoadLevel(levelName);
+            Application.LoadLevel(Application.loadedLevelName);
             
             // The reload takes effect later, so audio is restarted here when sound is on.
             if(Preferences.GetInstance().SoundActivate)

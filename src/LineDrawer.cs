@@ -124,7 +124,7 @@ public class LineDrawer : MonoBehaviour, MouseListener
 		// The recoil animation plays once per shot instead of looping.
 		transform.GetChild(0).GetComponent<Animation>().animation.wrapMode = WrapMode.Once;
 		
-		GameObject SceneController = GameObject.Find ("SceneController") as GameObject;
+		GameObject SceneController = GameObject.Find ("SceneController");
 		SceneProperties scenePropertiesScript = SceneController.GetComponent("SceneProperties") as SceneProperties;
 		Projetil = scenePropertiesScript.SceneProjectile;
 		

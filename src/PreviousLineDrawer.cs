@@ -7,7 +7,7 @@ public class PreviousLineDrawer : MonoBehaviour
 	void Start ()
 	{
 		// Hidden until ActivatePreviousLine is called.
-		previousLine = gameObject.GetComponent<LineRenderer>() as LineRenderer;
+		previousLine = gameObject.GetComponent<LineRenderer>();
 		previousLine.renderer.enabled = false;
 		
 		// Translucent black, alpha 0.25, at both ends.

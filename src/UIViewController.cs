@@ -39,9 +39,7 @@ public class UIViewController : IDisposable
 				return null;
 			}
 			
-			UIViewController viewController = new UIViewController(handle);
-			
-			return viewController;
+			return new UIViewController(handle);
 			
 		} catch(Exception ex)
 		{
