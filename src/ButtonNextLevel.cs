@@ -16,7 +16,7 @@ public class ButtonNextLevel : MonoBehaviour
 	{	
 		// Level 20 is the last. It shows the win popup and removes the parent object holding this
 		// button.
-		if( scenePropertiesScript.LevelNumber == 20 )
+		if( scenePropertiesScript.LevelNumber == Constantes.LEVEL_QUANTITY )
 		{
 			GameObject.Instantiate(PopupGameWinObject);
 			Destroy(this.gameObject.transform.parent.gameObject);

@@ -20,7 +20,7 @@ public class ButtonVoltar : MonoBehaviour
 		renderer.material = materialUnselected;
 		// 20 is the last level and returns to the menus. Otherwise it continues to the next one,
 		// e.g. 7 loads "Cenario8".
-		if( Constantes.LEVEL_ACTUAL == 20 )
+		if( Constantes.LEVEL_ACTUAL == Constantes.LEVEL_QUANTITY )
 			Util.LoadScene("Menus");
 		else
 			Util.LoadScene("Cenario" + (Constantes.LEVEL_ACTUAL+1));

@@ -153,7 +153,7 @@ public class ProjectileBehavior : MonoBehaviour
 		
 		// Level 20 has no next level to unlock. Level numbers must be 1 to 20 for the GameData
 		// index.
-		if(scenePropertiesScript.LevelNumber < 20)
+		if(scenePropertiesScript.LevelNumber < Constantes.LEVEL_QUANTITY)
 		{
 			if(Enums.LevelStates.Unlocked_NoMedal > GameData.GetInstance().GetLevelState(scenePropertiesScript.LevelNumber + 1))
 			{

@@ -6,7 +6,7 @@ public class SetPczinMaterial : MonoBehaviour {
 	public Texture textura1;
 	public Texture textura2;
 	private int textureIndicator;
-	private float pastTime = 3;
+	private float pastTime = DELAY;
 	
 	/// <summary>
 	/// pastTime starts at DELAY, so textura1 is applied on the first frame.
