@@ -42,12 +42,12 @@ public class HandlerPauseGame : MonoBehaviour
             if (DirectionFlag == 1 || DirectionFlag == 2)
             {
                 // The first number in the name is read; a name with no digit reads as 0.
-                string getLevelName = "0" + System.Text.RegularExpressions.Regex.Match(SceneToLoad, @"\d+").Value;
+                string levelNumber = "0" + System.Text.RegularExpressions.Regex.Match(SceneToLoad, @"\d+").Value;
                 // The listed levels, for flags 1 and 2 only, get the scene name with "En"
                 // appended.
-                if (int.Parse(getLevelName) == 1 || int.Parse(getLevelName) == 3
-                  || int.Parse(getLevelName) == 5 || int.Parse(getLevelName) == 6
-                    || int.Parse(getLevelName) == 7)
+                if (int.Parse(levelNumber) == 1 || int.Parse(levelNumber) == 3
+                  || int.Parse(levelNumber) == 5 || int.Parse(levelNumber) == 6
+                    || int.Parse(levelNumber) == 7)
                     SceneToLoad = SceneToLoad +"En";
                 else
                     SceneToLoad = SceneToLoad +"";

@@ -138,12 +138,12 @@ public class LineDrawer : MonoBehaviour, MouseListener
 	/// </summary>
 	public float GetLineDegreesWithXAxis()
 	{
-		Vector2 initialDirection = new Vector2( (endPosition - initialPosition).normalized.x, 
+		Vector2 lineDirection = new Vector2( (endPosition - initialPosition).normalized.x, 
 												(endPosition - initialPosition).normalized.y );
 		
-		Vector3 endDirection = new Vector3(1,0,0);
+		Vector3 xAxisDirection = new Vector3(1,0,0);
 		
-		float dotProduct = Vector2.Dot(initialDirection, endDirection.normalized);
+		float dotProduct = Vector2.Dot(lineDirection, xAxisDirection.normalized);
 		
 		float radiansOfSeparation = Mathf.Acos(dotProduct);
 		float degreesOfSeparation = radiansOfSeparation * (180/Mathf.PI);
@@ -223,7 +223,7 @@ public class LineDrawer : MonoBehaviour, MouseListener
 		GameObject goProjectile = (GameObject) Instantiate(Projetil, new Vector3(0,0,0), Quaternion.identity);
 		
 		float radiansOfSeparation = lineAngle * ( Mathf.PI / 180 );
-		float costAngle = Mathf.Cos(radiansOfSeparation);
+		float cosAngle = Mathf.Cos(radiansOfSeparation);
 		float sinAngle = Mathf.Sin(radiansOfSeparation);
 		
 		CapsuleCollider cannonCollider = (CapsuleCollider) this.collider;
@@ -237,7 +237,7 @@ public class LineDrawer : MonoBehaviour, MouseListener
 		
 		float projectileOffset = ( projectileCollider.size.y/2.0f - projectileCollider.center.y ) * Projetil.transform.localScale.y;
 		
-		float startPosX = this.transform.position.x + (cannonOffset + projectileOffset)*costAngle;
+		float startPosX = this.transform.position.x + (cannonOffset + projectileOffset)*cosAngle;
 		float startPosY = this.transform.position.y + (cannonOffset + projectileOffset)*sinAngle;
 		float startPosZ = this.transform.position.z;
 		goProjectile.transform.position = new Vector3( startPosX, startPosY, startPosZ);
