@@ -122,7 +122,7 @@ public class LineDrawer : MonoBehaviour, MouseListener
 		previousLineDrawerScript = PreviousLineDrawer.GetComponent("PreviousLineDrawer") as PreviousLineDrawer;				
 		
 		// The recoil animation plays once per shot instead of looping.
-		transform.GetChild(0).GetComponent<Animation>().animation.wrapMode = WrapMode.Once;
+		transform.GetChild(0).GetComponent<Animation>().wrapMode = WrapMode.Once;
 		
 		GameObject SceneController = GameObject.Find ("SceneController");
 		SceneProperties scenePropertiesScript = SceneController.GetComponent("SceneProperties") as SceneProperties;
@@ -218,7 +218,7 @@ public class LineDrawer : MonoBehaviour, MouseListener
 		// Velocity is twice the drag vector with z dropped, e.g. a drag of (3,4) gives (6,8,0).
 		Vector3 velocity = new Vector3(endPosition.x - initialPosition.x, endPosition.y - initialPosition.y, 0) * 2;
 
-		transform.GetChild(0).GetComponent<Animation>().animation.Play();
+		transform.GetChild(0).GetComponent<Animation>().Play();
 
 		GameObject goProjectile = (GameObject) Instantiate(Projetil, new Vector3(0,0,0), Quaternion.identity);
 		
